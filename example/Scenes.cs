@@ -177,7 +177,8 @@ namespace Example
 			Img("BG", canvas);
 
 			// Rooms 0-3 are the four walls, slid between with "R"/"L"; each room from 4 up is a close-up
-			// of wall (room % 4), zoomed into with "Zoom" and left with "Out".
+			// of wall (room % 4), zoomed into with "Zoom", left with "Out", and swapped at once for the
+			// wall's next close-up.
 			GameObject roomRoot = Obj("RoomSprite", canvas);
 			GameObject puzzleRoot = Obj("Puzzle", canvas);
 			GameObject uiRoot = Obj("UIRoot", canvas);
@@ -192,6 +193,8 @@ namespace Example
 					for (int k = n + 4; k < RoomChildren.Length; k += 4) Button(ui, k.ToString(), "Zoom");
 				} else {
 					Button(ui, (n % 4).ToString(), "Out");
+					// The next close-up of the same wall, shown at once.
+					if (n + 4 < RoomChildren.Length) Button(ui, (n + 4).ToString(), "Untagged");
 				}
 				foreach (string b in UIButtons[n].Split('|', StringSplitOptions.RemoveEmptyEntries)) {
 					string name = b.TrimStart('~');

@@ -92,17 +92,14 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>Finds an active object by name, or by a path of names from a root ("a/b").</summary>
+		/// <summary>Finds an active object by name, or by a path of names ("a/b", or "/a/b" from a root).</summary>
 		public static GameObject Find(string name)
 		{
 			IEnumerable<Transform> found;
-			if (name.Contains("/")) {
-				string[] parts = name.Trim('/').Split('/');
-				found = Engine.roots.Where(r => !r.destroyed && r.name == parts[0]).Select(r => r.transform);
-				foreach (string part in parts.Skip(1)) found = found.SelectMany(t => t.children.Where(c => c.name == part));
-			} else {
-				found = Engine.roots.Where(r => !r.destroyed).SelectMany(r => r.transform.Descendants()).Where(t => t.name == name);
-			}
+			string[] parts = name.Split('/');
+			IEnumerable<Transform> all = Engine.roots.Where(r => !r.destroyed).Select(r => r.transform);
+			found = (parts[0].Length == 0 ? all : all.SelectMany(r => r.Descendants())).Where(t => t.name == parts[name.StartsWith("/") ? 1 : 0]);
+			foreach (string part in parts.Skip(name.StartsWith("/") ? 2 : 1)) found = found.SelectMany(t => t.children.Where(c => c.name == part));
 			return found.Select(t => t.gameObject).FirstOrDefault(g => g.activeInHierarchy);
 		}
 
