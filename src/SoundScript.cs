@@ -15,7 +15,10 @@ public	AudioClip[] AudioClipSound;
 bool		isFootStep=true;
 	bool		isJumpSound=true;
 	void Awake(){
-
+		// One row per kind in Eff, three copies each, as PlayEff reuses them.
+		EffClone = new GameObject[Eff.Length,3];
+		Num = new int[Eff.Length];
+		SetEff();
 	}
 
 	// Use this for initialization
