@@ -64,7 +64,8 @@ namespace Example
 			"A",
 			"B|C|D|G|E|F|H|A",
 		};
-		// Action buttons by room UI; "~" marks a button that starts hidden until a flag shows it.
+		// Action buttons by room UI; "~" marks a button that starts hidden until a flag shows it. Room
+		// 39's "L" and "R" are the balance's pans, wired to ChangeRoom.SetTenBin.
 		static readonly string[] UIButtons = {
 			"-1|-2|~17",
 			"0|9",
@@ -105,7 +106,7 @@ namespace Example
 			"",
 			"",
 			"",
-			"~-16",
+			"~-16|L|R",
 		};
 
 		public static void Build(string name)
@@ -198,7 +199,7 @@ namespace Example
 				}
 				foreach (string b in UIButtons[n].Split('|', StringSplitOptions.RemoveEmptyEntries)) {
 					string name = b.TrimStart('~');
-					GameObject button = ui.transform.Find(name) == null ? Button(ui, name, name.StartsWith("-") ? "Untagged" : "Zoom") : ui.transform.Find(name).gameObject;
+					GameObject button = ui.transform.Find(name) == null ? Button(ui, name, int.TryParse(name, out int r) && r >= 0 ? "Zoom" : "Untagged") : ui.transform.Find(name).gameObject;
 					button.SetActive(!b.StartsWith("~"));
 				}
 			}
