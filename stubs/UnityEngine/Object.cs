@@ -29,11 +29,10 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && IsNull(this); }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
+		/// <summary>Copies a GameObject with its children and components, as a new root.</summary>
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			if (original is GameObject go) return (T)(Object)Engine.Clone(go, null);
-			if (original is Component c) return (T)(Object)Engine.Clone(c.gameObject, null).GetComponent(c.GetType());
-			throw new NotSupportedException("Instantiate " + original.GetType().Name);
+			return (T)(Object)Engine.Clone((GameObject)(Object)original, null);
 		}
 
 		public static void Destroy(Object obj) { Engine.Destroy(obj); }
@@ -80,7 +79,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-		public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 
 		public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type type)
