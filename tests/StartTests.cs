@@ -50,4 +50,21 @@ public class StartTests
 		Assert.True(gui.RoomUIObj[5].activeSelf);
 		Assert.False(gui.RoomUIObj[0].activeSelf);
 	}
+
+	[Fact]
+	public void DebugSeedCopiesTheDebugKeysIntoTheSave()
+	{
+		Start("Game", RuntimePlatform.LinuxPlayer, ("ResetData", -1), ("Language", 1),
+			("NazoFlag0", 2), ("DebugNazoFlag0", 3), ("DebugNazoFlag7", 1), ("DebugTapCountBak", 6), ("DebugHintCount", 2));
+		Do("wait 0.6", "click", "wait 0.05");
+		Assert.Equal("Somebody locked you\nin the classroom.", Story());
+		Assert.Equal(3, Flag(0));
+		Assert.Equal(3, PlayerPrefs.GetInt("NazoFlagBak0", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("NazoFlag7", 0));
+		Assert.False(UI(9, "-7").activeSelf);
+		Assert.Equal("Tap : 6", Script<GuiManager>().TapText.text);
+		Assert.Equal(6, PlayerPrefs.GetInt("TapCount", 0));
+		Assert.Equal(2, PlayerPrefs.GetInt("HintCountBak", 0));
+		Assert.True(Script<GuiManager>().RoomObj[3].activeSelf);
+	}
 }
