@@ -78,12 +78,7 @@ namespace Example
 			MethodInfo method = script.GetType().GetMethods().FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
 			if (method == null) throw new ArgumentException("no method " + target);
 			object[] args = arg == null ? null : new[] { Argument(method.GetParameters()[0].ParameterType, arg) };
-			try {
-				method.Invoke(script, args);
-			} catch (TargetInvocationException e) {
-				Engine.Errors.Add(e.InnerException);
-				Engine.Log("error: " + e.InnerException);
-			}
+			Engine.Invoke(script, method, args);
 		}
 
 		static object Argument(Type type, string arg)

@@ -204,7 +204,8 @@ namespace UnityEngine
 			if (m != null && m.GetParameters().Length == 0) Invoke(b, m, null);
 		}
 
-		internal static void Invoke(MonoBehaviour b, MethodInfo m, object[] args)
+		/// <summary>Calls a script's method as Unity does: an exception it throws is logged and passed.</summary>
+		public static void Invoke(MonoBehaviour b, MethodInfo m, object[] args)
 		{
 			try {
 				m.Invoke(b, args);
