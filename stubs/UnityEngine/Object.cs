@@ -93,11 +93,11 @@ namespace UnityEngine
 		/// <summary>Finds an active object by name, or by a path of names ("a/b", or "/a/b" from a root).</summary>
 		public static GameObject Find(string name)
 		{
-			IEnumerable<Transform> found;
-			string[] parts = name.Split('/');
-			IEnumerable<Transform> all = Engine.roots.Where(r => !r.destroyed).Select(r => r.transform);
-			found = (parts[0].Length == 0 ? all : all.SelectMany(r => r.Descendants())).Where(t => t.name == parts[name.StartsWith("/") ? 1 : 0]);
-			foreach (string part in parts.Skip(name.StartsWith("/") ? 2 : 1)) found = found.SelectMany(t => t.children.Where(c => c.name == part));
+			string[] parts = name.TrimStart('/').Split('/');
+			IEnumerable<Transform> found = Engine.roots.Where(r => !r.destroyed).Select(r => r.transform);
+			if (!name.StartsWith("/")) found = found.SelectMany(r => r.Descendants());
+			found = found.Where(t => t.name == parts[0]);
+			foreach (string part in parts.Skip(1)) found = found.SelectMany(t => t.children.Where(c => c.name == part));
 			return found.Select(t => t.gameObject).FirstOrDefault(g => g.activeInHierarchy);
 		}
 
