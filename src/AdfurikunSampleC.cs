@@ -266,8 +266,7 @@ public class AdfurikunSampleC : MonoBehaviour
 		// not 562.
 		int NSizeY = (NSizeX / 16 * 9);
 
-		// GetDpFromPx uses Android-only Java calls, so every path that reaches it needs an Android
-		// runtime.
+		// GetDpFromPx reads the density through Java on Android and from the screen's dpi elsewhere.
 		int NWidDp = GetDpFromPx (NSizeX);
 		int NHeiDp = GetDpFromPx (NSizeY);
 
@@ -507,9 +506,13 @@ public class AdfurikunSampleC : MonoBehaviour
 
 	/// <summary>
 	/// Reads the Android display density, the pixels per dp, through JNI. Each call makes new Java
-	/// objects, so it should not be called per frame.
+	/// objects, so it should not be called per frame. Other platforms have no Java, so there it is
+	/// the screen's dpi over 160, the dpi of one pixel per dp.
 	/// </summary>
 	public static float GetDensity(){
+		if(Application.platform != RuntimePlatform.Android){
+			return Screen.dpi / 160f;
+		}
 		
 		AndroidJavaClass UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject activity = UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity");

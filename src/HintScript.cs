@@ -327,11 +327,12 @@ public class HintScript : MonoBehaviour {
 		// Only the first page starts shown; later pages are turned on one by one as Next is
 		// pressed, stacking over the earlier ones.
 		HintPanelObj[0].SetActive(true);
-		// A level of -1 means every tracked puzzle is solved, so the panel is closed again and
-		// nothing is shown.
+		// A level of -1 means every tracked puzzle is solved, so the panel is closed again, as the
+		// close button does, and nothing is shown.
 		if(HintLevel==-1){
 			HintPanelObj[0].SetActive(false);
 			HintPanel.SetActive(false);
+			CloaseHint();
 		}else if(HintLevel==0){
 			SetHintPanel(Hint0);
 		}else if(HintLevel==1){

@@ -11,12 +11,17 @@ public	AudioClip[] AudioClipSound;
 	/// filled by SetEff.
 	/// </summary>
 	GameObject[,] EffClone;
+	/// <summary>
+	/// The pending timer of each pooled copy, stopped when the copy is reused.
+	/// </summary>
+	Coroutine[,] EffCo;
 	int[] Num;
 bool		isFootStep=true;
 	bool		isJumpSound=true;
 	void Awake(){
 		// One row per kind in Eff, three copies each, as PlayEff reuses them.
 		EffClone = new GameObject[Eff.Length,3];
+		EffCo = new Coroutine[Eff.Length,3];
 		Num = new int[Eff.Length];
 		SetEff();
 	}
@@ -67,10 +72,14 @@ bool		isFootStep=true;
 						EffClone [a, Num [a]].gameObject.transform.localScale = size;
 				}
 		EffClone [a,Num[a]].GetComponent<ParticleSystem>().Play();
+		// A reused copy's earlier timer is stopped so it cannot hide the copy as it plays again.
+		if(EffCo[a,Num[a]]!=null){
+			StopCoroutine(EffCo[a,Num[a]]);
+		}
 		// A time of zero or less leaves the copy active after it plays.
 		if(tim>0){
 		
-			StartCoroutine(CoPlayEff(EffClone[a,Num[a]],tim));
+			EffCo[a,Num[a]]=StartCoroutine(CoPlayEff(EffClone[a,Num[a]],tim));
 			
 		}
 		Num [a]++;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -36,6 +37,18 @@ public class HintTests
 		Do("wait 0.02", "call HintScript.PushHintButton");
 		Assert.Equal("Hint : 6", hint.HintText.text);
 		Assert.True(hint.HintPanel.activeSelf);
+	}
+
+	[Fact]
+	public void WithEveryPuzzleSolvedTheHintButtonShowsNothingAndGivesTapsBack()
+	{
+		int[] tracked = { 3, 6, 8, 9, 10, 11, 12, 15, 17, 19, 20, 21, 22 };
+		Resume(0, RuntimePlatform.LinuxPlayer, tracked.Select(f => ("NazoFlag" + f, 1)).ToArray());
+		HintScript hint = Script<HintScript>();
+		Do("call HintScript.PushHintButton", "wait 0.02");
+		Assert.Equal(-1, hint.HintLevel);
+		Assert.False(hint.HintPanel.activeSelf);
+		Assert.True(Script<GuiManager>().isTapStart);
 	}
 
 	[Fact]

@@ -37,6 +37,7 @@ public class PhoneTests
 			Do("call SetNativeAd.QuitNativeAd");
 			Assert.False(view.loaded);
 
+			Screen.dpi = 320f;
 			Start("Game", RuntimePlatform.IPhonePlayer, ("NazoFlag0", 1));
 			Do("wait 3.1");
 			Assert.Equal((54f, 240f, 432, 243), (view.x, view.y, view.width, view.height));
@@ -47,6 +48,7 @@ public class PhoneTests
 			Assert.False(view.playing);
 		} finally {
 			AndroidJavaObject.DisplayDensity = 1f;
+			Screen.dpi = 160f;
 		}
 	}
 

@@ -8,6 +8,9 @@ public class StartTests
 	public void NewGameTypesTheStoryThenStartsCounting()
 	{
 		Start("Game", RuntimePlatform.LinuxPlayer, ("ResetData", 1), ("Language", 0), ("TapCount", 9), ("NazoFlag3", 1));
+		GameObject tapArea = new GameObject("TapArea");
+		tapArea.transform.SetParent(Script<GuiManager>().UIRootObj.transform);
+		tapArea.AddComponent<UnityEngine.UI.Image>();
 		Do("wait 0.6");
 		Assert.StartsWith("私", Story());
 		Assert.NotEqual("私は、脱出ゲームが\n大好きな小学生。", Story());

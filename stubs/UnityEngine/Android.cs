@@ -1,7 +1,8 @@
 // Stand-in for Unity's Java bridge (AndroidJavaClass, AndroidJavaObject) on a pretend device: the
 // chain from com.unity3d.player.UnityPlayer's currentActivity through getApplicationContext,
 // getResources and getDisplayMetrics answers the display density, which the host or a test sets.
-// Any other Java member is not there. Not Unity, and no Java runs.
+// Any other Java member is not there, and on any platform but Android no Java class is. Not Unity,
+// and no Java runs.
 using System;
 
 namespace UnityEngine
@@ -33,7 +34,10 @@ namespace UnityEngine
 
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) : base(className == "com.unity3d.player.UnityPlayer" ? 0 : -1) { }
+		public AndroidJavaClass(string className) : base(className == "com.unity3d.player.UnityPlayer" ? 0 : -1)
+		{
+			if (Application.platform != RuntimePlatform.Android) throw new InvalidOperationException("no Java on " + Application.platform);
+		}
 		public T GetStatic<T>(string fieldName) { return Next<T>(fieldName); }
 	}
 }

@@ -80,6 +80,8 @@ namespace UnityEngine
 	{
 		public static int width { get; set; } = 1080;
 		public static int height { get; set; } = 1920;
+		/// <summary>The pretend screen's dots per inch; 160, one pixel per dp, by default.</summary>
+		public static float dpi { get; set; } = 160;
 		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.AutoRotation;
 		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 	}
