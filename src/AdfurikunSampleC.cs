@@ -257,9 +257,9 @@ public class AdfurikunSampleC : MonoBehaviour
 
 		int sw = Screen.width;
 		int sh = Screen.height;
-		int NPosX = (int)((float)sw * viewPos.x * KaizouRate);
+		int NPosX = (int)(sw * viewPos.x * KaizouRate);
 		// Example: sh=1920, viewPos.y=0.75, rate 1.0 gives NPosY = 1920*0.25 = 480.
-		int NPosY = (int)((float)sh * (1.0f - viewPos.y ) * KaizouRate);
+		int NPosY = (int)(sh * (1.0f - viewPos.y ) * KaizouRate);
 
 		int NSizeX = (int)((viewPos3.x - viewPos2.x) * KaizouRate);
 		// Integer division truncates before the multiply. Example: NSizeX=1000 gives 62*9 = 558,
@@ -275,19 +275,19 @@ public class AdfurikunSampleC : MonoBehaviour
 
 			// On Android the position stays in pixels while the size is sent in dp.
 			if (Application.platform == RuntimePlatform.Android) {
-						nativeAdViewUtility.setMovieNativeAdView ((float)NPosX, (float)NPosY, NWidDp, NHeiDp);
+						nativeAdViewUtility.setMovieNativeAdView (NPosX, NPosY, NWidDp, NHeiDp);
 
 			} else if (Application.platform == RuntimePlatform.IPhonePlayer) {
 						// On iOS the position is recomputed from the screen size saved in Start,
 						// without the Kaizou scale, then converted to dp.
-						NPosX = (int)((float)ScreenOrgX * viewPos.x);
-						NPosY = (int)((float)ScreenOrgY * (1.0f - viewPos.y));
+						NPosX = (int)(ScreenOrgX * viewPos.x);
+						NPosY = (int)(ScreenOrgY * (1.0f - viewPos.y));
 
-						nativeAdViewUtility.setMovieNativeAdView ((float)GetDpFromPx(NPosX), (float)GetDpFromPx(NPosY), NWidDp, NHeiDp);
+						nativeAdViewUtility.setMovieNativeAdView (GetDpFromPx(NPosX), GetDpFromPx(NPosY), NWidDp, NHeiDp);
 			}
 		} else if (debug == 1) {
 			
-			nativeAdViewUtility.setMovieNativeAdView ((float)NPosX, (float)NPosY, NWidDp, NHeiDp);
+			nativeAdViewUtility.setMovieNativeAdView (NPosX, NPosY, NWidDp, NHeiDp);
 			addLog ("1/1");
 
 		} else if (debug == 2) {
@@ -295,7 +295,7 @@ public class AdfurikunSampleC : MonoBehaviour
 			NPosX = NPosX / 2;
 			NPosY = NPosY / 2;
 
-			nativeAdViewUtility.setMovieNativeAdView ((float)NPosX, (float)NPosY, NWidDp, NHeiDp);
+			nativeAdViewUtility.setMovieNativeAdView (NPosX, NPosY, NWidDp, NHeiDp);
 			addLog ("1/2");
 
 		} else if (debug == 3) {
@@ -304,7 +304,7 @@ public class AdfurikunSampleC : MonoBehaviour
 			NPosY = NPosY / 4;
 
 			addLog ("1/4");
-			nativeAdViewUtility.setMovieNativeAdView ((float)NPosX, (float)NPosY, NWidDp, NHeiDp);
+			nativeAdViewUtility.setMovieNativeAdView (NPosX, NPosY, NWidDp, NHeiDp);
 
 		} else if (debug == 4) {
 
@@ -314,10 +314,10 @@ public class AdfurikunSampleC : MonoBehaviour
 						int RSH = Screen.currentResolution.height;
 						addLog ("Current" + RSW.ToString () + " " + RSH.ToString ());
 
-						NPosX = (int)((float)ScreenOrgX * viewPos.x);
-						NPosY = (int)((float)ScreenOrgY * (1.0f - viewPos.y));
+						NPosX = (int)(ScreenOrgX * viewPos.x);
+						NPosY = (int)(ScreenOrgY * (1.0f - viewPos.y));
 
-						nativeAdViewUtility.setMovieNativeAdView ((float)GetDpFromPx(NPosX), (float)GetDpFromPx(NPosY), NWidDp, NHeiDp);
+						nativeAdViewUtility.setMovieNativeAdView (GetDpFromPx(NPosX), GetDpFromPx(NPosY), NWidDp, NHeiDp);
 						}
 	}
 
