@@ -48,8 +48,8 @@ public class ChangeRoom : MonoBehaviour
 		// ResetData picks the startup mode. 1 zeroes every saved flag and counter. -1 seeds the
 		// save from the Debug-prefixed keys. Any other value, including a missing key, resumes the
 		// saved game.
-		int DebugPrefs = PlayerPrefs.GetInt("ResetData", 0);
-		if (DebugPrefs == 1) {
+		int ResetData = PlayerPrefs.GetInt("ResetData", 0);
+		if (ResetData == 1) {
 			//リセット
 			for (int i = 0; i < NazoFlag.Length; i++) {
 				PlayerPrefs.SetInt("NazoFlag" + i, 0);
@@ -61,7 +61,7 @@ public class ChangeRoom : MonoBehaviour
 			PlayerPrefs.SetInt ("TapCountBak", 0);
 			PlayerPrefs.SetFloat ("TimeCount", 0);
 			PlayerPrefs.SetFloat ("TimeCountBak", 0);
-		} else if (DebugPrefs == -1) {
+		} else if (ResetData == -1) {
 			//最初のデバッグ
 			for (int i = 0; i < NazoFlag.Length; i++) {
 				NazoFlag[i] = PlayerPrefs.GetInt("DebugNazoFlag" + i, 0);
@@ -1076,11 +1076,11 @@ public class ChangeRoom : MonoBehaviour
 	/// checks goes through here so the primary and backup stay equal, which the load fallback
 	/// relies on.
 	/// </summary>
-	public void PlayerPrefsSetInt(int fFlagType1, int fNum)
+	public void PlayerPrefsSetInt(int fFlagNum, int fNum)
 	{
-		NazoFlag[fFlagType1] = fNum;
-		PlayerPrefs.SetInt("NazoFlag" + fFlagType1, NazoFlag[fFlagType1]);
-		PlayerPrefs.SetInt("NazoFlagBak" + fFlagType1, NazoFlag[fFlagType1]);
+		NazoFlag[fFlagNum] = fNum;
+		PlayerPrefs.SetInt("NazoFlag" + fFlagNum, NazoFlag[fFlagNum]);
+		PlayerPrefs.SetInt("NazoFlagBak" + fFlagNum, NazoFlag[fFlagNum]);
 	}
 
 	//天秤
