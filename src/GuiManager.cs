@@ -213,12 +213,12 @@ public class GuiManager : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Any Image anywhere under the object whose sprite is named "Waku" becomes fully transparent
-	/// but stays active and clickable. An Image with no sprite is left as it is.
+	/// Any Image anywhere under the object whose sprite is named name ("Waku") becomes fully
+	/// transparent but stays active and clickable. An Image with no sprite is left as it is.
 	/// </summary>
 	void WakuKeshi(GameObject go,string name){
 		foreach(Transform t in go.transform){
-			if(t.gameObject.GetComponent<Image>() != null&&t.gameObject.GetComponent<Image>().sprite != null&&t.gameObject.GetComponent<Image>().sprite.name == "Waku"){
+			if(t.gameObject.GetComponent<Image>() != null&&t.gameObject.GetComponent<Image>().sprite != null&&t.gameObject.GetComponent<Image>().sprite.name == name){
 				t.gameObject.GetComponent<Image>().color = new Color(1,1,1,0);
 			}
 			if(t.childCount > 0){
