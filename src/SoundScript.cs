@@ -21,7 +21,7 @@ bool		isFootStep=true;
 	void Awake(){
 		// One row per kind in Eff, three copies each, as PlayEff reuses them.
 		EffClone = new GameObject[Eff.Length,3];
-		EffCo = new Coroutine[Eff.Length,3];
+		EffCo = new Coroutine[EffClone.GetLength(0),EffClone.GetLength(1)];
 		Num = new int[Eff.Length];
 		SetEff();
 	}
